@@ -68,10 +68,9 @@ public class doge : MonoBehaviour
                     GameObject[] dogs = GameObject.FindGameObjectsWithTag("doge");
                     for (int i = 0; i < 3; i++)
                     {
-                        // Width is divided by 1.3, so 2.6 goes back to 2. Height is left as it is,
-                        // so a widen followed by a narrow leaves the paddle shorter than it
-                        // started.
-                        dogs[i].transform.localScale = new Vector3(dogs[i].transform.localScale.x / 1.3f, dogs[i].transform.localScale.y, 0);
+                        // Width is divided by 1.3 and height multiplied by 1.22, so a widen
+                        // followed by a narrow brings 2.6 x about 0.82 back to 2 x 1.
+                        dogs[i].transform.localScale = new Vector3(dogs[i].transform.localScale.x / 1.3f, dogs[i].transform.localScale.y * 1.22f, 0);
                         dogs[i].GetComponent<doge>().grow = false;
                         dogs[i].GetComponent<doge>().cut = true;
                     }

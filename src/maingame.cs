@@ -161,12 +161,12 @@ public class maingame : MonoBehaviour
 			
 			if(timelapse){
 				// timelapsetime counts scaled time at 0.7, so 8 units last about 11.4 real
-				// seconds. It ends at time scale 1, not k.
+				// seconds. It ends at the normal time scale k.
 				Time.timeScale=0.7f;
 				timelapsetime-=Time.deltaTime;
 				if(timelapsetime < 0)
 				{
-					Time.timeScale=1;
+					Time.timeScale=k;
 					timelapse=false;
 					
 				}
