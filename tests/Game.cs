@@ -26,7 +26,26 @@ public static class Game
         return output.ToString();
     }
 
+    /// <summary>
+    /// A first launch, the prefs given as "key value ..." (3 lives for a later level), then play
+    /// on the menu: level 1, or the stored "lastlevel".
+    /// </summary>
+    public static string Level(int level = 1, string prefs = "")
+    {
+        Launch();
+        string[] p = ("lives 3 " + prefs).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        for (int i = 0; i < p.Length; i += 2) PlayerPrefs.SetInt(p[i], int.Parse(p[i + 1]));
+        if (level > 1) PlayerPrefs.SetInt("lastlevel", level);
+        return Run("click 100 1000", "frames 1");
+    }
+
     public static int Pref(string key) => PlayerPrefs.GetInt(key);
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    public static double Angle(string name) => GameObject.Find(name).transform.rotation.angle;
+
+    public static bool Active(string name) => GameObject.Find(name) != null;
+
+    public static int Count(string text, string part) => text.Split(part).Length - 1;
 }
