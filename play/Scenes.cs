@@ -1,5 +1,6 @@
 // The engine's part of loading a scene: the scenes are plain placeholders built in code, with just
-// the objects and fields that the scripts read. Art and sound are blank, named after their fields.
+// the objects and fields that the scripts read. Art and sound are blank: textures are named after
+// their fields, sounds after what plays them.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -22,7 +23,7 @@ public static class Scenes
             return;
         }
         cam.AddComponent<AudioSource>();
-        cam.AddComponent<camera>().hints = new[] { Make("hint touch", "Untagged"), Make("hint buttons", "Untagged"), Make("hint swipe", "Untagged") };
+        cam.AddComponent<camera>().hints = new[] { Make("hint-touch", "Untagged"), Make("hint-buttons", "Untagged"), Make("hint-swipe", "Untagged") };
 
         maingame game = Make("GameController", "GameController", typeof(maingame), typeof(AudioSource)).GetComponent<maingame>();
         game.sounds = Clips("win", "gameover", "pause");

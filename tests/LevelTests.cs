@@ -76,11 +76,11 @@ public class LevelTests
     public void PauseSettingsChangeControlsWithTheirHintSensitivityAndSound()
     {
         Level();
-        Assert.True(Active("hint swipe"));
+        Assert.True(Active("hint-swipe"));
         Run("key escape", "click 50 50", "click 850 400");
         Assert.Equal(0, Pref("controls"));
-        Assert.True(Active("hint touch"));
-        Assert.False(Active("hint swipe"));
+        Assert.True(Active("hint-touch"));
+        Assert.False(Active("hint-swipe"));
         Run("click 950 1650", "click 980 80");
         Assert.Equal(1, Pref("sence"));
         Assert.Equal(0, Pref("sound"));

@@ -67,7 +67,7 @@ public class MenuTests
         Assert.Equal(0, Pref("sence"));
         Run("click 950 1700");
         Assert.Equal(1, Pref("sence"));
-        Assert.Contains("\"ARKANOID \\nCIRCLE\"", Run("click 50 50", "frames 1", "gui"));
+        Assert.Contains("Button play", Run("click 50 50", "frames 1", "gui"));
         Assert.DoesNotContain("quit", Run("click 400 1000", "key escape"));
         Assert.Contains("Button play", Run("gui"));
     }
