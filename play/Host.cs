@@ -91,9 +91,6 @@ public static class Host
     static void Show(string name)
     {
         GameObject g = Engine.objects.OrderBy(o => !o.activeSelf).FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
-        Rigidbody body = g.GetComponent<Rigidbody>();
-        Rigidbody2D body2D = g.GetComponent<Rigidbody2D>();
-        Vector3 velocity = body != null ? body.velocity : body2D != null ? (Vector3)body2D.velocity : Vector3.zero;
-        Console.WriteLine($"{name}: position {g.transform.position} rotation {g.transform.rotation.angle:0.##} scale {g.transform.localScale} velocity {velocity} active {g.activeSelf}");
+        Console.WriteLine($"{name}: position {g.transform.position} rotation {g.transform.rotation.angle:0.##} scale {g.transform.localScale} velocity {Engine.Velocity(g)} active {g.activeSelf}");
     }
 }

@@ -217,12 +217,7 @@ namespace UnityEngine
             {
                 Each("FixedUpdate");
                 foreach (GameObject g in objects.Where(g => g.activeSelf))
-                {
-                    Rigidbody body = g.GetComponent<Rigidbody>();
-                    Rigidbody2D body2D = g.GetComponent<Rigidbody2D>();
-                    if (body != null) g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
-                    if (body2D != null) g.transform.position = g.transform.position + (Vector3)body2D.velocity * Time.deltaTime;
-                }
+                    g.transform.position = g.transform.position + Velocity(g) * Time.deltaTime;
             }
             Each("Update");
             GUI.Begin();
@@ -231,6 +226,14 @@ namespace UnityEngine
             doomed.Clear();
             Input.down = Input.up = Input.escape = false;
             if (Application.next >= 0) Load(Application.next);
+        }
+
+        /// <summary>The velocity of the object's Rigidbody or Rigidbody2D; zero without one.</summary>
+        public static Vector3 Velocity(GameObject g)
+        {
+            Rigidbody body = g.GetComponent<Rigidbody>();
+            Rigidbody2D body2D = g.GetComponent<Rigidbody2D>();
+            return body != null ? body.velocity : body2D != null ? (Vector3)body2D.velocity : Vector3.zero;
         }
 
         /// <summary>Sends the message to every script of every active object.</summary>
