@@ -25,7 +25,7 @@ public class maingame : MonoBehaviour
 	public GUISkin 			skin;
 	public Texture2D 		heart,paused;
 	string[] 				toolbarStrings = {"SLOW","MEDIUM","HIGH"};
-	string[] 				toolbarStrings2 = {"TOUCH","BUTTONS","SWIPE"};
+	string[] 				toolbarStrings2 = {"SWIPE","BUTTONS","TOUCH"};
 	bool 					send,isDragging,isDraggingright;
 	Vector3					screenPos;
 	float 					angleOffset;

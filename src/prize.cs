@@ -21,7 +21,7 @@ public class prize : MonoBehaviour {
 
     void OnMouseDown()
     {
-        if (Advertisement.IsReady("video") == true)
+        if (Advertisement.IsReady("rewardedVideo") == true)
         {
             Advertisement.Show("rewardedVideo",null);
 

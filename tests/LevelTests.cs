@@ -81,6 +81,7 @@ public class LevelTests
         Assert.Equal(0, Pref("controls"));
         Assert.True(Active("hint-touch"));
         Assert.False(Active("hint-swipe"));
+        Assert.Contains("Label \"TOUCH\" [810", Run("gui"));
         Run("click 950 1650", "click 980 80");
         Assert.Equal(1, Pref("sence"));
         Assert.Equal(0, Pref("sound"));
