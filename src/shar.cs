@@ -229,12 +229,12 @@ public class shar : MonoBehaviour {
                 // Every brick with the same name as the one hit is destroyed, including itself.
                 // The bomb is used up and the normal sprite returns.
                 string name = other.gameObject.name;
-                GameObject[] doges = GameObject.FindGameObjectsWithTag("brick");
-                for (int i = 0; i < doges.GetLength(0); i++)
+                GameObject[] bricks = GameObject.FindGameObjectsWithTag("brick");
+                for (int i = 0; i < bricks.GetLength(0); i++)
                 {
-                    if (doges[i].name == name)
+                    if (bricks[i].name == name)
                     {
-                        doges[i].GetComponent<brick>().flamedestroy();
+                        bricks[i].GetComponent<brick>().flamedestroy();
                     }
                 }
                 gameObject.GetComponent<SpriteRenderer>().sprite = sprites[0];
