@@ -336,51 +336,35 @@ public class maingame : MonoBehaviour
 		
 		
 		//achis//
-		bool done=false;
-		
-		if (done != true) {
-			switch (Application.loadedLevel) {
+		switch (Application.loadedLevel) {
 			case 5:
 				Debug.Log("OLOLO");
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_5_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 10:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_10_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 15:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_15_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 20:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_20_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 25:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_25_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 30:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_30_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 35:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_35_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 40:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_40_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
 					case 45:
 					Social.ReportProgress("ACHIEVEMENT_LEVEL_45_ID",100.0f,(bool success) => {});
-					done = true;
 					break;
-					default:
-					done = true;
-					break;
-			}
 		}
 		
 		
