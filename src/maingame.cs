@@ -561,11 +561,11 @@ public class maingame : MonoBehaviour
 			
 			if (set == true) {
 				
-				var s = 0.3f;
+				var captionX = 0.3f;
 				// Control labels sit at 0.3, 2.4 and 4.5 screen-sixths.
 				for (int i=0; i<=2; i++) {
-					GUI.Label (new Rect (scrwidth * s, scrheight * 3.3f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings2 [i], "but");
-					s+=2.1f;
+					GUI.Label (new Rect (scrwidth * captionX, scrheight * 3.3f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings2 [i], "but");
+					captionX+=2.1f;
 				}
 				if (PlayerPrefs.GetInt ("sound") == 1) {
 					if (GUI.Button (new Rect (Screen.width - scrwidth * 0.8f, scrheight * 0.1f, scrwidth * 0.6f, scrwidth * 0.6f), sound)) {
@@ -653,7 +653,7 @@ public class maingame : MonoBehaviour
 				GUI.Label (new Rect (0, scrheight*4.5f, Screen.width, scrheight), "SENSITIVITY");
 				
 				
-				float v=0;
+				float buttonX=0;
 				
 				// i runs from -1 to 1, matching "sence", and i + 1 indexes the labels. The
 				// selected option is drawn red and larger. The style is reset afterwards so the
@@ -662,7 +662,7 @@ public class maingame : MonoBehaviour
 					if (PlayerPrefs.GetInt ("sence") == i) {
 						GUI.skin.customStyles [0].normal.textColor = new Color32 (255, 111, 111, 255);
 						GUI.skin.customStyles [0].fontSize = (int)(scrheight / 2);
-						if (GUI.Button (new Rect (scrwidth * v, scrheight * 4.8f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings [i + 1], "but")) {
+						if (GUI.Button (new Rect (scrwidth * buttonX, scrheight * 4.8f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings [i + 1], "but")) {
 							PlayerPrefs.SetInt ("sence", i);
 							ControlChange ();
 						}
@@ -670,11 +670,11 @@ public class maingame : MonoBehaviour
 						GUI.skin.customStyles [0].normal.textColor = new Color32 (255, 255, 255, 255);
 					} 
 					else
-					if (GUI.Button (new Rect (scrwidth * v, scrheight * 4.8f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings [i + 1], "but")) {
+					if (GUI.Button (new Rect (scrwidth * buttonX, scrheight * 4.8f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings [i + 1], "but")) {
 						PlayerPrefs.SetInt ("sence", i);
 						ControlChange ();
 					}
-					v+=2.4f;
+					buttonX+=2.4f;
 				}//strok1
 			
 

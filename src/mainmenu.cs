@@ -245,12 +245,12 @@ public class mainmenu : MonoBehaviour {
         {
             // второе окно с иконками и функциями настроек
 
-            float cnt = 0.3f;
+            float captionX = 0.3f;
             // Captions are spaced 2.1 cells apart, at x = 0.3, 2.4 and 4.5 cells.
             for(int i = 0; i <= 2; i++)
             {
-                GUI.Label(new Rect(scrwidth * cnt, scrheight * 3.3f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings2[i], "but");
-                cnt += 2.1f;
+                GUI.Label(new Rect(scrwidth * captionX, scrheight * 3.3f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings2[i], "but");
+                captionX += 2.1f;
             }
 
             // The currently selected control option is drawn at 1.5 cells and the others at 1.2. A
@@ -319,7 +319,7 @@ public class mainmenu : MonoBehaviour {
 
             // i runs from -1 to 1 and indexes toolbarStrings[i+1], so "sence" stores -1, 0 or 1.
             // The buttons sit at x = 0, 2.4 and 4.8 cells.
-            float cit = 0;
+            float buttonX = 0;
             for (int i = -1; i <= 1; i++)
             {
                 
@@ -332,7 +332,7 @@ public class mainmenu : MonoBehaviour {
                     // cell.
                     GUI.skin.customStyles[0].normal.textColor = new Color32(255,111,111,255);
                     GUI.skin.customStyles[0].fontSize = (int)(scrheight / 2);
-                        if (GUI.Button(new Rect(scrwidth *cit, scrheight * 4.7f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings[i+1], "but") == true)
+                        if (GUI.Button(new Rect(scrwidth *buttonX, scrheight * 4.7f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings[i+1], "but") == true)
                         {
                             PlayerPrefs.SetInt("sence",i);
                         }
@@ -342,12 +342,12 @@ public class mainmenu : MonoBehaviour {
                 
 
             }
-            else if (GUI.Button(new Rect(scrwidth * cit, scrheight * 4.7f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings[i+1], "but") == true)
+            else if (GUI.Button(new Rect(scrwidth * buttonX, scrheight * 4.7f, scrwidth * 1.3f, scrheight * 1.3f), toolbarStrings[i+1], "but") == true)
                     {
                         PlayerPrefs.SetInt("sence", i);
                     }
 
-                    cit += 2.4f;
+                    buttonX += 2.4f;
 
         }
 
